@@ -1,0 +1,30 @@
+using System.Net;
+using System;
+using System.Threading.Tasks;
+using System.Threading;
+
+namespace taldario.PDFCreator.Setup.Shared.Helper
+{
+    public class WebClientDownloader : IDownloader
+    {
+
+        public Task<string> DownloadStringAsync(string url)
+        {
+            var webClient = new WebClient();
+            return webClient.DownloadStringTaskAsync(url);
+        }
+
+        public Task DownloadFileAsync(string url, string targetFile, CancellationToken cancellationToken, Action<int> progressAction = null)
+        {
+            var webClient = new WebClient();
+            // Progress is reported as a whole percentage; without a callback the events are
+            // ignored.
+            webClient.DownloadProgressChanged += (sender, args) => { progressAction?.Invoke(args.ProgressPercentage); };
+
+            // Cancelling aborts the running download via CancelAsync, so the returned task ends
+            // cancelled; the registration is never disposed and can still fire after completion.
+            cancellationToken.Register(() => webClient.CancelAsync());
+            return webClient.DownloadFileTaskAsync(url, targetFile);
+        }
+    }
+}
