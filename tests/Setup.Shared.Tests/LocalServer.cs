@@ -1,0 +1,57 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+
+namespace Setup.Shared.Tests
+{
+    /// <summary>
+    /// An HttpListener on 127.0.0.1 at a free port that answers each request with the given handler.
+    /// </summary>
+    internal sealed class LocalServer : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+
+        public LocalServer(Action<HttpListenerContext> handler)
+        {
+            Url = "http://127.0.0.1:" + FreePort() + "/";
+            _listener.Prefixes.Add(Url);
+            _listener.Start();
+            Task.Run(() =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = _listener.GetContext(); }
+                    catch (Exception) { return; }
+                    Task.Run(() => handler(context));
+                }
+            });
+        }
+
+        public string Url { get; }
+
+        public static int FreePort()
+        {
+            var tcpListener = new TcpListener(IPAddress.Loopback, 0);
+            tcpListener.Start();
+            var port = ((IPEndPoint)tcpListener.LocalEndpoint).Port;
+            tcpListener.Stop();
+            return port;
+        }
+
+        public static void Answer(HttpListenerContext context, int status, string body)
+        {
+            var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.StatusCode = status;
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+    }
+}
