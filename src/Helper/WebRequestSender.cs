@@ -34,9 +34,7 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
 
                 //only read if there is any return stream
                 var content = "";
-                // The body is read only when the response states a positive length, so chunked or
-                // unknown-length replies (ContentLength -1) return an empty content string.
-                if (myWebResponse.ContentLength > 0)
+                if (myWebResponse.ContentLength != 0)
                 {
                     using (var stream = myWebResponse.GetResponseStream())
                     {

@@ -12,10 +12,12 @@ namespace Setup.Shared.Tests
     {
         private readonly HttpListener _listener = new HttpListener();
 
-        public LocalServer(Action<HttpListenerContext> handler)
+        /// <param name="prefixHost">"*" also takes requests for other hosts, as a proxy gets them.</param>
+        public LocalServer(Action<HttpListenerContext> handler, string prefixHost = "127.0.0.1")
         {
-            Url = "http://127.0.0.1:" + FreePort() + "/";
-            _listener.Prefixes.Add(Url);
+            var port = FreePort();
+            Url = "http://127.0.0.1:" + port + "/";
+            _listener.Prefixes.Add("http://" + prefixHost + ":" + port + "/");
             _listener.Start();
             Task.Run(() =>
             {
@@ -40,11 +42,14 @@ namespace Setup.Shared.Tests
             return port;
         }
 
-        public static void Answer(HttpListenerContext context, int status, string body)
+        public static void Answer(HttpListenerContext context, int status, string body, bool withLength = true)
         {
             var bytes = System.Text.Encoding.UTF8.GetBytes(body);
             context.Response.StatusCode = status;
-            context.Response.ContentLength64 = bytes.Length;
+            if (withLength)
+                context.Response.ContentLength64 = bytes.Length;
+            else
+                context.Response.SendChunked = true;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }
