@@ -11,7 +11,9 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
         public Task<string> DownloadStringAsync(string url)
         {
             var webClient = new WebClient();
-            return webClient.DownloadStringTaskAsync(url);
+            var downloadTask = webClient.DownloadStringTaskAsync(url);
+            downloadTask.ContinueWith(task => webClient.Dispose());
+            return downloadTask;
         }
 
         public Task DownloadFileAsync(string url, string targetFile, CancellationToken cancellationToken, Action<int> progressAction = null)
@@ -22,9 +24,11 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
             webClient.DownloadProgressChanged += (sender, args) => { progressAction?.Invoke(args.ProgressPercentage); };
 
             // Cancelling aborts the running download via CancelAsync, so the returned task ends
-            // cancelled; the registration is never disposed and can still fire after completion.
-            cancellationToken.Register(() => webClient.CancelAsync());
-            return webClient.DownloadFileTaskAsync(url, targetFile);
+            // cancelled; the registration and the client are released once the download ends.
+            var registration = cancellationToken.Register(() => webClient.CancelAsync());
+            var downloadTask = webClient.DownloadFileTaskAsync(url, targetFile);
+            downloadTask.ContinueWith(task => { registration.Dispose(); webClient.Dispose(); });
+            return downloadTask;
         }
     }
 }

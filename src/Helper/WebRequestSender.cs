@@ -30,22 +30,23 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
 
             try
             {
-                var myWebResponse = (HttpWebResponse) webRequest.GetResponse();
-
-                //only read if there is any return stream
-                var content = "";
-                if (myWebResponse.ContentLength != 0)
+                using (var myWebResponse = (HttpWebResponse) webRequest.GetResponse())
                 {
-                    using (var stream = myWebResponse.GetResponseStream())
+                    //only read if there is any return stream
+                    var content = "";
+                    if (myWebResponse.ContentLength != 0)
                     {
-                        using (var reader = new System.IO.StreamReader(stream))
+                        using (var stream = myWebResponse.GetResponseStream())
                         {
-                            content = reader.ReadToEnd();
+                            using (var reader = new System.IO.StreamReader(stream))
+                            {
+                                content = reader.ReadToEnd();
+                            }
                         }
                     }
-                }
 
-                return WebRequestResult.CreateSuccess(myWebResponse.StatusCode, content);
+                    return WebRequestResult.CreateSuccess(myWebResponse.StatusCode, content);
+                }
             }
             catch (WebException webException)
             {
@@ -57,6 +58,7 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
                 // attached, so their real code is kept.
                 if (webException.Response != null)
                     statusCode = ((HttpWebResponse)webException.Response).StatusCode;
+                webException.Response?.Close();
 
                 return WebRequestResult.CreateError(webException.Message, statusCode);
             }

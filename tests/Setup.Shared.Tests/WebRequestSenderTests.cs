@@ -1,4 +1,6 @@
+using System;
 using System.Net;
+using System.Threading.Tasks;
 using taldario.PDFCreator.Setup.Shared.Helper;
 using Xunit;
 
@@ -18,6 +20,20 @@ namespace Setup.Shared.Tests
                 Assert.True(result.Success);
                 Assert.Equal(HttpStatusCode.OK, result.StatusCode);
                 Assert.Equal("hello", result.Content);
+            }
+        }
+
+        [Fact]
+        public void SendRequest_RepeatedEmptyAnswers_DoNotHoldTheConnections()
+        {
+            using (var server = new LocalServer(context => LocalServer.Answer(context, 200, "")))
+            {
+                for (var i = 0; i < 3; i++)
+                {
+                    var request = Task.Run(() => new WebRequestSender().SendRequest(server.Url, null));
+                    Assert.True(request.Wait(TimeSpan.FromSeconds(10)), "request " + i + " stalled");
+                    Assert.True(request.Result.Success);
+                }
             }
         }
 
