@@ -57,8 +57,10 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
                 // HTTP error statuses like 404 or 500 arrive as WebException with a response
                 // attached, so their real code is kept.
                 if (webException.Response != null)
+                {
                     statusCode = ((HttpWebResponse)webException.Response).StatusCode;
-                webException.Response?.Close();
+                    webException.Response.Close();
+                }
 
                 return WebRequestResult.CreateError(webException.Message, statusCode);
             }
