@@ -24,8 +24,7 @@ namespace taldario.PDFCreator.Setup.Shared.Helper
             if (proxyInfo != null && 
                 !string.IsNullOrEmpty(proxyInfo.Url))
             {
-                var proxy = new WebProxy(proxyInfo.Url){Credentials = proxyInfo.Credentials};
-                webRequest.Proxy = proxy;
+                webRequest.Proxy = new WebProxy(proxyInfo.Url){Credentials = proxyInfo.Credentials};
             }
 
             try
